@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class buggy : MonoBehaviour
+{
+    public int mode;
+}

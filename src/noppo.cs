@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class noppo : MonoBehaviour
+{
+    public static bool haveflag;
+    public static int charamode;
+}

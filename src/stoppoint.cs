@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class stoppoint : MonoBehaviour
+{
+    public int no;
+    public string muki;
+}
