@@ -20,7 +20,7 @@ namespace UnityEngine
 
         public void SetTrigger(string name)
         {
-            Engine.Show("anim " + gameObject.name + " " + name);
+            Engine.Show("anim " + gameObject.label + " " + name);
             Switch(name);
         }
 
@@ -28,7 +28,7 @@ namespace UnityEngine
         {
             if (parameters.TryGetValue(name, out object old) && old.Equals(value)) return;
             parameters[name] = value;
-            Engine.Show("anim " + gameObject.name + " " + name + " = " + value);
+            Engine.Show("anim " + gameObject.label + " " + name + " = " + value);
             Switch(name + "=" + value);
         }
 

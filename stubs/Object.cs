@@ -55,6 +55,12 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
 
+        /// <summary>The name with its parent's, as the printed lines show it.</summary>
+        internal string label
+        {
+            get { return transform.parent == null ? name : transform.parent.gameObject.name + "/" + name; }
+        }
+
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -62,7 +68,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (activeSelf != value) Engine.Show((value ? "show " : "hide ") + name);
+            if (activeSelf != value) Engine.Show((value ? "show " : "hide ") + label);
             activeSelf = value;
         }
 
@@ -71,6 +77,11 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (c is T t) return t;
             return default(T);
+        }
+
+        public T[] GetComponents<T>()
+        {
+            return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
         }
 
         public T AddComponent<T>() where T : Component, new()

@@ -14,7 +14,7 @@ namespace UnityEngine.UI
             set
             {
                 if (value.a != _color.a && (value.a == 0 || value.a == 1))
-                    Engine.Show("image " + gameObject.name + ": alpha " + value.a);
+                    Engine.Show("image " + gameObject.label + ": alpha " + value.a);
                 _color = value;
             }
         }
@@ -35,7 +35,7 @@ namespace UnityEngine.UI
             get { return _text; }
             set
             {
-                if (value != _text) Engine.Show("text " + gameObject.name + ": " + value);
+                if (value != _text) Engine.Show("text " + gameObject.label + ": " + value);
                 _text = value;
             }
         }
@@ -55,7 +55,7 @@ namespace UnityEngine.UI
             get { return _value; }
             set
             {
-                if (value != _value) Engine.Show("bar " + gameObject.name + ": " + value + " / " + maxValue);
+                if (value != _value) Engine.Show("bar " + gameObject.label + ": " + value + " / " + maxValue);
                 _value = value;
             }
         }
