@@ -1,0 +1,64 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class OpeningTests
+{
+    [Fact]
+    public void TheOpeningPlaysThroughToTheField()
+    {
+        Game.New("opening");
+        Game.Wait(1);
+        Assert.Equal("music1", Game.Get<AudioSource>("MainSoundScript").clip.name);
+        Assert.Equal(0, Game.Get<Image>("FadeCanvas").color.a);
+        Assert.Equal("社長", Game.Get<Text>("Name").text);
+        Assert.StartsWith("君たちを呼び出した理由", Game.Get<Text>("Text").text);
+
+        Game.Wait(5);
+        Assert.Null(GameObject.Find("op1_kyori"));
+        Program.Do("click MessageCanvas next");
+        Assert.StartsWith("今回君たちに", Game.Get<Text>("Text").text);
+        Program.Do("click MessageCanvas next");
+        Assert.Null(GameObject.Find("MessageWindow"));
+
+        Game.Wait(12);
+        Assert.NotNull(GameObject.Find("op1_energy"));
+        Assert.StartsWith("この星で", Game.Get<Text>("Text").text);
+        Program.Do("click MessageCanvas next");
+        Game.Wait(30);
+        Assert.NotNull(GameObject.Find("op3"));
+        Game.Wait(60);
+        Assert.NotNull(GameObject.Find("character"));
+    }
+
+    [Fact]
+    public void TheBossSpeaksEnglishWhenTheSavedLanguageIs1()
+    {
+        Game.New("opening");
+        SaveData.SetInt(KeyHelper.getKey(KEY.setLanguage), 1);
+        Program.Start("opening");
+        Game.Wait(1);
+        Assert.Equal("Boss", Game.Get<Text>("Name").text);
+    }
+
+    [Fact]
+    public void SkipTappedTwiceLoadsTheFieldOnce()
+    {
+        Game.New("opening");
+        TextWriter console = System.Console.Out;
+        StringWriter screen = new StringWriter();
+        System.Console.SetOut(screen);
+        Game.Wait(0.5f);
+        Program.Do("click OpeningScene skip");
+        Program.Do("click OpeningScene skip");
+        Game.Wait(2);
+        System.Console.SetOut(console);
+
+        Assert.Single(Regex.Matches(screen.ToString(), "^sound se1$", RegexOptions.Multiline));
+        Assert.Single(Regex.Matches(screen.ToString(), "^scene main2$", RegexOptions.Multiline));
+        Assert.Equal("main2", SaveData.GetString(KeyHelper.getKey(KEY.initScene), ""));
+        Assert.NotNull(GameObject.Find("character"));
+    }
+}
