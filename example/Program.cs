@@ -21,13 +21,13 @@ public static class Program
         }
     }
 
-    /// <summary>Loads the scene and runs the frame that builds it.</summary>
+    /// <summary>Loads the scene and runs the frames that build and start it.</summary>
     public static void Start(string scene)
     {
         SceneManager.sceneLoaded -= Scenes.Build;
         SceneManager.sceneLoaded += Scenes.Build;
         SceneManager.LoadScene(scene);
-        Engine.Run(1);
+        Engine.Run(2);
     }
 
     public static void Do(string line)

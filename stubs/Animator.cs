@@ -13,6 +13,7 @@ namespace UnityEngine
         public Dictionary<string, string> rules = new Dictionary<string, string>();
         public List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
         Dictionary<string, object> parameters = new Dictionary<string, object>();
+        Dictionary<string, object> shown = new Dictionary<string, object>();
         float normalizedTime;
 
         public void SetBool(string name, bool value) { Set(name, value); }
@@ -28,7 +29,6 @@ namespace UnityEngine
         {
             if (parameters.TryGetValue(name, out object old) && old.Equals(value)) return;
             parameters[name] = value;
-            Engine.Show("anim " + gameObject.label + " " + name + " = " + value);
             Switch(name + "=" + value);
         }
 
@@ -41,8 +41,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Prints the parameters that the frame changed, then plays the state on.</summary>
         internal void Step()
         {
+            foreach (KeyValuePair<string, object> p in parameters)
+                if (!shown.TryGetValue(p.Key, out object old) || !old.Equals(p.Value))
+                    Engine.Show("anim " + gameObject.label + " " + p.Key + " = " + p.Value);
+            shown = new Dictionary<string, object>(parameters);
             normalizedTime += Time.deltaTime / length;
             foreach (StateMachineBehaviour b in behaviours)
                 b.OnStateUpdate(this, new AnimatorStateInfo { name = state, normalizedTime = normalizedTime }, 0);
@@ -52,6 +57,7 @@ namespace UnityEngine
         {
             Animator a = (Animator)base.Copy();
             a.parameters = new Dictionary<string, object>(parameters);
+            a.shown = new Dictionary<string, object>(shown);
             a.behaviours = behaviours.ConvertAll(b => b.Copy());
             return a;
         }

@@ -10,8 +10,11 @@ namespace UnityEngine
         public string name;
         internal bool destroyed;
 
-        /// <summary>False for null and for a destroyed object, as the scripts' `if (obj)` expects.</summary>
-        public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+        /// <summary>False for null and for a destroyed object or component, as the scripts' `if (obj)` expects.</summary>
+        public static implicit operator bool(Object o)
+        {
+            return o != null && !o.destroyed && !(o is Component c && c.gameObject.destroyed);
+        }
 
         /// <summary>Clones the object with its components and children, named "NAME(Clone)".</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)

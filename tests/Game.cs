@@ -9,6 +9,7 @@ static class Game
 {
     public static void New(string scene)
     {
+        Engine.objects.Clear();
         PlayerPrefs.DeleteAll();
         Random.InitState(1);
         itemlist.item = itemlist.load();
@@ -19,6 +20,7 @@ static class Game
         Message.eventwait = false;
         SystemScript.woobloodflag = false;
         weaponbtn.stone = false;
+        setSE.noppoflag = true;
         Program.Start(scene);
     }
 
@@ -26,6 +28,26 @@ static class Game
     public static void Wait(float seconds)
     {
         Program.Do("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>Does each line of input as the example does, and gives what the screen printed.</summary>
+    public static string Play(params string[] lines)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter screen = new System.IO.StringWriter();
+        System.Console.SetOut(screen);
+        try
+        {
+            foreach (string line in lines)
+            {
+                Program.Do(line);
+            }
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return screen.ToString();
     }
 
     public static T Get<T>(string objectName)

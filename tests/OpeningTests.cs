@@ -1,4 +1,3 @@
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,17 +46,10 @@ public class OpeningTests
     public void SkipTappedTwiceLoadsTheFieldOnce()
     {
         Game.New("opening");
-        TextWriter console = System.Console.Out;
-        StringWriter screen = new StringWriter();
-        System.Console.SetOut(screen);
-        Game.Wait(0.5f);
-        Program.Do("click OpeningScene skip");
-        Program.Do("click OpeningScene skip");
-        Game.Wait(2);
-        System.Console.SetOut(console);
+        string screen = Game.Play("wait 0.5", "click OpeningScene skip", "click OpeningScene skip", "wait 2");
 
-        Assert.Single(Regex.Matches(screen.ToString(), "^sound se1$", RegexOptions.Multiline));
-        Assert.Single(Regex.Matches(screen.ToString(), "^scene main2$", RegexOptions.Multiline));
+        Assert.Single(Regex.Matches(screen, "^sound se1$", RegexOptions.Multiline));
+        Assert.Single(Regex.Matches(screen, "^scene main2$", RegexOptions.Multiline));
         Assert.Equal("main2", SaveData.GetString(KeyHelper.getKey(KEY.initScene), ""));
         Assert.NotNull(GameObject.Find("character"));
     }
