@@ -21,6 +21,8 @@ static class Game
         SystemScript.woobloodflag = false;
         weaponbtn.stone = false;
         setSE.noppoflag = true;
+        mainstatus.MAXInventory = 5;
+        mainstatus.MAXWeight = 100;
         Program.Start(scene);
     }
 
