@@ -46,8 +46,10 @@ namespace UnityEngine
         {
             foreach (KeyValuePair<string, object> p in parameters)
                 if (!shown.TryGetValue(p.Key, out object old) || !old.Equals(p.Value))
+                {
                     Engine.Show("anim " + gameObject.label + " " + p.Key + " = " + p.Value);
-            shown = new Dictionary<string, object>(parameters);
+                    shown[p.Key] = p.Value;
+                }
             normalizedTime += Time.deltaTime / length;
             foreach (StateMachineBehaviour b in behaviours)
                 b.OnStateUpdate(this, new AnimatorStateInfo { name = state, normalizedTime = normalizedTime }, 0);
