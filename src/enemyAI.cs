@@ -508,8 +508,8 @@ public class enemyAI : MonoBehaviour
             Transform tr = collision.transform.Find("point");
 
             Vector2 pos = this.transform.position;
-            // Reaching or passing the point on its muki side resets taikimode, so the wander picks
-            // again.
+            // Reaching or passing the point on its muki side holds the enemy at the point and resets
+            // taikimode, so the wander picks again.
             if(tr.GetComponent<stoppoint>().no == 2)
             {
                 Vector3 enetrypoint = tr.transform.position;
@@ -553,7 +553,7 @@ public class enemyAI : MonoBehaviour
                     }
                 }
             }
-
+            this.transform.position = new Vector3(pos.x, pos.y, this.transform.position.z);
 
 
         }
@@ -741,7 +741,8 @@ public class enemyAI : MonoBehaviour
         else
         {
             // iBM rolls twelve items, four around each drop point: on it, 0.5 to either side, and
-            // 0.1 right and 0.3 down. These drops are not held inside the area limits.
+            // 0.1 right and 0.3 down. These drops are not held inside the area limits. A roll above
+            // the last total leaves its place empty.
             GameObject[] drops = new GameObject[12];
             for(int i = 0; i < drops.Length; i++)
             {
@@ -755,18 +756,18 @@ public class enemyAI : MonoBehaviour
                     }
                 }
             }
-            Instantiate(drops[0], droppos1.transform.position, Quaternion.identity);
-            Instantiate(drops[1], new Vector2(droppos1.transform.position.x+0.5f, droppos1.transform.position.y), Quaternion.identity);
-            Instantiate(drops[2], new Vector2(droppos1.transform.position.x-0.5f, droppos1.transform.position.y), Quaternion.identity);
-            Instantiate(drops[3], new Vector2(droppos1.transform.position.x + 0.1f, droppos1.transform.position.y - 0.3f), Quaternion.identity);
-            Instantiate(drops[4], droppos2.transform.position, Quaternion.identity);
-            Instantiate(drops[5], new Vector2(droppos2.transform.position.x + 0.5f, droppos2.transform.position.y), Quaternion.identity);
-            Instantiate(drops[6], new Vector2(droppos2.transform.position.x - 0.5f, droppos2.transform.position.y), Quaternion.identity);
-            Instantiate(drops[7], new Vector2(droppos2.transform.position.x + 0.1f, droppos2.transform.position.y - 0.3f), Quaternion.identity);
-            Instantiate(drops[8], droppos3.transform.position, Quaternion.identity);
-            Instantiate(drops[9], new Vector2(droppos3.transform.position.x + 0.5f, droppos3.transform.position.y), Quaternion.identity);
-            Instantiate(drops[10], new Vector2(droppos3.transform.position.x - 0.5f, droppos3.transform.position.y), Quaternion.identity);
-            Instantiate(drops[11], new Vector2(droppos3.transform.position.x + 0.1f, droppos3.transform.position.y - 0.3f), Quaternion.identity);
+            if (drops[0]) Instantiate(drops[0], droppos1.transform.position, Quaternion.identity);
+            if (drops[1]) Instantiate(drops[1], new Vector2(droppos1.transform.position.x+0.5f, droppos1.transform.position.y), Quaternion.identity);
+            if (drops[2]) Instantiate(drops[2], new Vector2(droppos1.transform.position.x-0.5f, droppos1.transform.position.y), Quaternion.identity);
+            if (drops[3]) Instantiate(drops[3], new Vector2(droppos1.transform.position.x + 0.1f, droppos1.transform.position.y - 0.3f), Quaternion.identity);
+            if (drops[4]) Instantiate(drops[4], droppos2.transform.position, Quaternion.identity);
+            if (drops[5]) Instantiate(drops[5], new Vector2(droppos2.transform.position.x + 0.5f, droppos2.transform.position.y), Quaternion.identity);
+            if (drops[6]) Instantiate(drops[6], new Vector2(droppos2.transform.position.x - 0.5f, droppos2.transform.position.y), Quaternion.identity);
+            if (drops[7]) Instantiate(drops[7], new Vector2(droppos2.transform.position.x + 0.1f, droppos2.transform.position.y - 0.3f), Quaternion.identity);
+            if (drops[8]) Instantiate(drops[8], droppos3.transform.position, Quaternion.identity);
+            if (drops[9]) Instantiate(drops[9], new Vector2(droppos3.transform.position.x + 0.5f, droppos3.transform.position.y), Quaternion.identity);
+            if (drops[10]) Instantiate(drops[10], new Vector2(droppos3.transform.position.x - 0.5f, droppos3.transform.position.y), Quaternion.identity);
+            if (drops[11]) Instantiate(drops[11], new Vector2(droppos3.transform.position.x + 0.1f, droppos3.transform.position.y - 0.3f), Quaternion.identity);
         }
     }
 

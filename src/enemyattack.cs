@@ -12,6 +12,7 @@ public class enemyattack : StateMachineBehaviour
     private int coldm = 0;
     private int coldmattack = 0;
     private int ibm = 0;
+    private int ibmmove = 0;
 
     // OnStateUpdateは、遷移中を除くState更新の各フレームで呼び出されます
     override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
@@ -178,7 +179,15 @@ public class enemyattack : StateMachineBehaviour
             {
                 if (stateInfo.normalizedTime % 1 > 0.5f)
                 {
-                    setSE.SE(23);
+                    if (ibmmove == 0)
+                    {
+                        setSE.SE(23);
+                    }
+                    ibmmove = 1;
+                }
+                else
+                {
+                    ibmmove = 0;
                 }
             }
         

@@ -276,8 +276,9 @@ public class kakou : MonoBehaviour {
 
 	public void KAKOU(){
 		// kakoubtntapflag stays false until addBag or addChest, so a second craft cannot start
-		// while the result popup is open.
-		if (flag && kakoubtntapflag) {
+		// while the result popup is open. A quantity typed into inp is checked against the stock
+		// again.
+		if (flag && kakoubtntapflag && 0 < int.Parse (inp.text) && use * int.Parse (inp.text) <= data2.Istock+data2.Sstock) {
 			setSE.SE (6);
 
             firstSEflag = false;
@@ -292,8 +293,8 @@ public class kakou : MonoBehaviour {
 				if (list [i].id == data2.id) {
 					itemdata data = list [i];
 					// Material comes from the bag first, then the chest. Example: need 12 with
-					// Istock 5 gives Istock 0 and Sstock reduced by 7. flag guarantees the total
-					// is enough.
+					// Istock 5 gives Istock 0 and Sstock reduced by 7. The check above guarantees
+					// the total is enough.
 					if (use * int.Parse (inp.text) > list [i].Istock) {
 						int num = use * int.Parse (inp.text) - list [i].Istock;
 						data.Istock = 0;
@@ -336,8 +337,8 @@ public class kakou : MonoBehaviour {
 
 			bool capaFlag = true;
 
-			// The bag is full by slots unless the product already has a bag slot or the material
-			// has no bag stock left.
+			// The bag is full by slots unless the product already has a bag slot or crafting
+			// used up the material's bag stock.
 			if (mainstatus.MAXInventory <= itemnum) {
 				capaFlag = false;
 
@@ -353,7 +354,7 @@ public class kakou : MonoBehaviour {
 					capaFlag = true;
 				}
 
-				if (i.id == data2.id && i.Istock == 0) {
+				if (i.id == data2.id && i.Istock == 0 && data2.Istock > 0) {
 					capaFlag = true;
 				}
 			}
@@ -435,11 +436,11 @@ public class kakou : MonoBehaviour {
 
 	/// <summary>
 	/// Does nothing when addbagnum is 0, so the popup stays open and only addChest can close it.
-	/// Saves the list and re-enables crafting.
+	/// Saves the list and re-enables crafting. A craft is added to the bag or the chest once.
 	/// </summary>
 	public void addBag(){
 
-		if (addbagnum > 0) {
+		if (addbagnum > 0 && !kakoubtntapflag) {
 			
 			setSE.SE (1);
 			List <itemdata> list = itemlist.item;
@@ -466,6 +467,10 @@ public class kakou : MonoBehaviour {
 	/// Puts the whole crafted amount in the chest, whatever addbagnum is.
 	/// </summary>
 	public void addChest(){
+
+		if (kakoubtntapflag) {
+			return;
+		}
 
 		setSE.SE (1);
 		List <itemdata> list = itemlist.item;

@@ -178,6 +178,14 @@ public class FieldTests
         Game.Wait(0.1f);
         Assert.Null(GameObject.Find("MessageWindow"));
         Assert.Equal(6, SaveData.GetInt(GoalKeyHelper.getKey(GOALKEY.killEnemyNum), 0));
+
+        // iBM rolls twelve drops; a roll above the total of 60 drops nothing there.
+        enemyAI ibm = Enemy("hotm");
+        ibm.gameObject.name = "iBM";
+        ibm.drop[1].dropprobability = 0;
+        ibm.enemyHP = 10;
+        ibm.knife();
+        Assert.Equal(1, PlayerPrefs.GetInt("dethflag_iBM"));
     }
 
     [Fact]

@@ -63,6 +63,14 @@ public class WorkshopTests
         Assert.Null(GameObject.Find("popupWindow"));
         Game.Play("click kakou minus", "click kakou plus");
         Assert.Equal("1", Text("inp"));
+
+        foreach (string typed in new[] { "8", "-1" })
+        {
+            Game.Play("click kakou set 2 1 2", "click kakou plus");
+            Game.Get<InputField>("inp").text = typed;
+            Game.Play("click kakou KAKOU");
+            Assert.Equal(15, Item(1).Istock + Item(1).Sstock);
+        }
     }
 
     [Fact]
@@ -80,7 +88,8 @@ public class WorkshopTests
 
         screen = Game.Play("click kakou addBag");
         Assert.Contains("anim kakou/popupWindow close", screen);
-        Assert.Equal(7, Item(2).Istock);
+        Game.Play("click kakou addBag", "click kakou addChest");
+        Assert.Equal(new[] { 7, 0 }, new[] { Item(2).Istock, Item(2).Sstock });
         Assert.Equal(7, SaveData.GetList<itemdata>(KeyHelper.getKey(KEY.itemlist), null).Find(d => d.id == 2).Istock);
         Assert.Equal(new[] { 2 }, SaveData.GetList<int>(GoalKeyHelper.getKey(GOALKEY.createItemNum), null));
 
@@ -89,6 +98,11 @@ public class WorkshopTests
         Assert.Equal(13, Item(4).Sstock);
         Assert.Equal(0, Item(4).Istock);
         Assert.Equal(new[] { 2, 4 }, SaveData.GetList<int>(GoalKeyHelper.getKey(GOALKEY.createItemNum), null));
+
+        // The bag's one slot holds the plates, and the jelly was only ever in the chest.
+        mainstatus.MAXInventory = 1;
+        Game.Play("click kakou set 4 5 1", "click kakou KAKOU", "wait 0.6");
+        Assert.Equal("BAGの空き枠が足りません", Text("itemDis"));
     }
 
     [Theory]
