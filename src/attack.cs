@@ -70,11 +70,11 @@ public class attack : MonoBehaviour {
 
         if (this.gameObject.GetComponent<move>().muki == "右"){
 
-			GameObject obj = (GameObject)Instantiate (knife, transform.position + new Vector3 (0.8f, 0.0f, 0.0f), Quaternion.identity);
+			GameObject obj = Instantiate (knife, transform.position + new Vector3 (0.8f, 0.0f, 0.0f), Quaternion.identity);
 			Destroy (obj, 0.3f);
 		} else {
 
-			GameObject obj = (GameObject)Instantiate (knife, transform.position - new Vector3 (0.8f, 0.0f, 0.0f), Quaternion.identity);
+			GameObject obj = Instantiate (knife, transform.position - new Vector3 (0.8f, 0.0f, 0.0f), Quaternion.identity);
 			// Facing any way other than 右 spawns the knife 0.8 to the left and flips it 180 around
 			// Y.
 			obj.transform.Rotate (new Vector3(0,180f,0));

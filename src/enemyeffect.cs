@@ -60,11 +60,11 @@ public class enemyeffect : MonoBehaviour
             {
                 if (gameObject.transform.rotation.y == 0)
                 {
-                    GameObject a = Instantiate(attackObj, new Vector2(transform.position.x - 1.02f, transform.position.y-0.64f), Quaternion.identity);
+                    Instantiate(attackObj, new Vector2(transform.position.x - 1.02f, transform.position.y-0.64f), Quaternion.identity);
                 }
                 else
                 {
-                    GameObject a = Instantiate(attackObj, new Vector2(transform.position.x + 1.02f, transform.position.y-0.64f), Quaternion.identity);
+                    Instantiate(attackObj, new Vector2(transform.position.x + 1.02f, transform.position.y-0.64f), Quaternion.identity);
                 }
             }
         }
