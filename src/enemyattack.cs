@@ -10,7 +10,7 @@ public class enemyattack : StateMachineBehaviour
     private int eye = 0;
     private int hotm = 0;
     private int coldm = 0;
-    private int coldmattack = 0;
+    private int attackBall = 0;
     private int ibm = 0;
     private int ibmmove = 0;
 
@@ -108,15 +108,15 @@ public class enemyattack : StateMachineBehaviour
             if (stateInfo.normalizedTime % 1 > 0.5f)
             {
 
-                if (coldmattack == 0)
+                if (attackBall == 0)
                 {
                     animator.gameObject.GetComponent<enemyAttackBall>().setMove();
                 }
-                coldmattack = 1;
+                attackBall = 1;
             }
             else
             {
-                coldmattack = 0;
+                attackBall = 0;
             }
         }
 
@@ -143,15 +143,15 @@ public class enemyattack : StateMachineBehaviour
             if (stateInfo.normalizedTime % 1 > 0.5f)
             {
 
-                if (coldmattack == 0)
+                if (attackBall == 0)
                 {
                     animator.gameObject.GetComponent<enemyAttackBall>().setMove();
                 }
-                coldmattack = 1;
+                attackBall = 1;
             }
             else
             {
-                coldmattack = 0;
+                attackBall = 0;
             }
         }
 

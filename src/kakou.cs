@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Crafting screen. data1 is the product and data2 the material. use is the material needed per
-/// item. flag is true when the stock covers the chosen quantity.
+/// item. enoughflag is true when the stock covers the chosen quantity.
 /// </summary>
 public class kakou : MonoBehaviour {
 
@@ -21,7 +21,7 @@ public class kakou : MonoBehaviour {
 	public GameObject gazou1;
 	public GameObject gazou2;
 	public InputField inp;
-	bool flag;
+	bool enoughflag;
 	int use;
 
 	public GameObject effect;
@@ -144,18 +144,18 @@ public class kakou : MonoBehaviour {
 		gazou2.GetComponent<Image> ().enabled = true;
 
 		use = c;
-		flag = false;
+		enoughflag = false;
 		inp.text = string.Empty;
 		inp.text = "1";
 		t5.text =(data2.Istock+data2.Sstock).ToString () + " / " +use;
 
 		// Checks that the stock covers one item, since the quantity resets to 1.
 		if (use <= data2.Istock+data2.Sstock) {
-			flag = true;
+			enoughflag = true;
 			t6.gameObject.SetActive (false);
 			t5.color = new Color (0.6f,0.57f,0.67f);
 		} else {
-			flag = false;
+			enoughflag = false;
 			t6.gameObject.SetActive (true);
 			t5.color = new Color (1f, 0f,0f);
 		}
@@ -188,11 +188,11 @@ public class kakou : MonoBehaviour {
 			t5.text = (data2.Istock+data2.Sstock).ToString () + " / " + use;
 		
 			if (use <= data2.Istock+data2.Sstock) {
-				flag = true;
+				enoughflag = true;
 				t6.gameObject.SetActive (false);
 				t5.color = new Color (0.6f,0.57f,0.67f);
 			} else {
-				flag = false;
+				enoughflag = false;
 				t6.gameObject.SetActive (true);
 				t5.color = new Color (1f, 0f,0f);
 			}
@@ -205,11 +205,11 @@ public class kakou : MonoBehaviour {
 		
 			// Example: use 3 and quantity 4 need 12 materials.
 			if (use * num <= data2.Istock+data2.Sstock) {
-				flag = true;
+				enoughflag = true;
 				t6.gameObject.SetActive (false);
 				t5.color = new Color (0.6f,0.57f,0.67f);
 			} else {
-				flag = false;
+				enoughflag = false;
 				t6.gameObject.SetActive (true);
 				t5.color = new Color (1f, 0f,0f);
 			}
@@ -230,18 +230,18 @@ public class kakou : MonoBehaviour {
 		} else if (inp.text == "1") {
 			t5.text = string.Empty;
 			inp.text = string.Empty;
-			flag = false;
+			enoughflag = false;
 		} else {
 			int num = int.Parse (inp.text);
 			num--;
 			inp.text = num.ToString ();
 			t5.text = (data2.Istock+data2.Sstock).ToString () + " / " + (use * num);
 			if (use * num <= data2.Istock+data2.Sstock) {
-				flag = true;
+				enoughflag = true;
 				t6.gameObject.SetActive (false);
 				t5.color = new Color (0.6f,0.57f,0.67f);
 			} else {
-				flag = false;
+				enoughflag = false;
 				t6.gameObject.SetActive (true);
 				t5.color = new Color (1f, 0f,0f);
 			}
@@ -268,7 +268,7 @@ public class kakou : MonoBehaviour {
 
 		inp.text = num.ToString();
 		t5.text = (data2.Istock+data2.Sstock).ToString () + " / " + (use * num);
-		flag = true;
+		enoughflag = true;
 		t6.gameObject.SetActive (false);
 		t5.color = new Color (0.6f,0.57f,0.67f);
 	
@@ -278,7 +278,7 @@ public class kakou : MonoBehaviour {
 		// kakoubtntapflag stays false until addBag or addChest, so a second craft cannot start
 		// while the result popup is open. A quantity typed into inp is checked against the stock
 		// again.
-		if (flag && kakoubtntapflag && 0 < int.Parse (inp.text) && use * int.Parse (inp.text) <= data2.Istock+data2.Sstock) {
+		if (enoughflag && kakoubtntapflag && 0 < int.Parse (inp.text) && use * int.Parse (inp.text) <= data2.Istock+data2.Sstock) {
 			setSE.SE (6);
 
             firstSEflag = false;
@@ -329,9 +329,9 @@ public class kakou : MonoBehaviour {
 			itemName.text = data1.name;
 			itemNum.text = inp.text;
 
-			int num1 = 0;
+			int fitnum = 0;
 
-			int num2 = 0;
+			int bagweight = 0;
 
 			addbagnum = 0;
 
@@ -344,10 +344,10 @@ public class kakou : MonoBehaviour {
 
 			}
 
-			// num2 is the current bag weight: Istock times weight over category 0 items.
+			// bagweight is the bag's current weight: Istock times weight over category 0 items.
 			foreach (itemdata i in list) {
 				if (i.Istock > 0 && i.cate == 0) {
-					num2 += i.Istock * i.weight;
+					bagweight += i.Istock * i.weight;
 				}
 
 				if (i.id == createdata.id && i.Istock > 0) {
@@ -360,20 +360,20 @@ public class kakou : MonoBehaviour {
 			}
 
 			//所持量の判定
-			if (mainstatus.MAXWeight - num2 <= 0) {
-				num1 = 0;
+			if (mainstatus.MAXWeight - bagweight <= 0) {
+				fitnum = 0;
 			} else {
 				// How many products fit by weight, capped at createnum. Example: MAXWeight 100,
 				// bag weight 70 and weight 4 give 7. A product weight of 0 would divide by zero.
-				num1 = (mainstatus.MAXWeight - num2) / createdata.weight;
+				fitnum = (mainstatus.MAXWeight - bagweight) / createdata.weight;
 
-				if (num1 > createnum) {
-					num1 = createnum;
+				if (fitnum > createnum) {
+					fitnum = createnum;
 				}
 			}
 
 			if (capaFlag) {
-				if (num1 == createnum) {
+				if (fitnum == createnum) {
                     if (SystemScript.language == 0)
                     {
                         itemDis.text = "全てをBAGに追加できます";
@@ -385,7 +385,7 @@ public class kakou : MonoBehaviour {
 					// addbagnum is what addBag puts in the bag. The rest of createnum goes to the
 					// chest.
 					addbagnum = createnum;
-				} else if (num1 == 0) {
+				} else if (fitnum == 0) {
                     if (SystemScript.language == 0)
                     {
                         itemDis.text = "BAGの容量が足りません";
@@ -397,7 +397,7 @@ public class kakou : MonoBehaviour {
   
 					addbagnum = 0;
 				} else {
-					addbagnum = num1;
+					addbagnum = fitnum;
                     if (SystemScript.language == 0)
                     {
                         itemDis.text = addbagnum + "個BAGに追加できます";
